@@ -51,6 +51,7 @@ namespace specialButtons
             this.btn.UseVisualStyleBackColor = true;
             this.btn.Click += new System.EventHandler(this.btn_Click);
             this.btn.KeyDown += new System.Windows.Forms.KeyEventHandler(this.btn_KeyDown);
+            this.btn.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.btn_PreviewKeyDown);
             this.btn.KeyUp += new System.Windows.Forms.KeyEventHandler(this.btn_KeyUp);
             this.btn.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btn_MouseDown);
             this.btn.MouseEnter += new System.EventHandler(this.btn_MouseEnter);

@@ -463,6 +463,15 @@ namespace specialButtons
             }
         }
 
+        private void btn_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            // Up and Down are dialog keys; marked as input keys, they reach btn_KeyDown.
+            if (e.KeyData == Keys.Down || e.KeyData == Keys.Up)
+            {
+                e.IsInputKey = true;
+            }
+        }
+
         private void btn_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyData == Keys.Space)
