@@ -415,15 +415,11 @@ namespace specialButtons
             draw(_on, _onBottom, _foreOn, 230, 130, 200);
         }
 
-        /// <summary>
-        /// An enabled button gets the resting top colour but the "on" bottom colour, which differs
-        /// from the face drawn by the constructor.
-        /// </summary>
         private void SpecialButton_EnabledChanged(object sender, EventArgs e)
         {
             if (Enabled)
             {
-                draw(_out, _onBottom, _foreOut, 200, 100, 100);
+                draw(_out, _outBottom, _foreOut, 200, 100, 100);
             }
             else
             {
