@@ -84,14 +84,14 @@ namespace specialButtons
         protected override void OnPaint(PaintEventArgs e)
         {
             // The icon is applied only when the index falls within the list; otherwise the inner
-            // button's image settings are left as they were.
+            // button shows no icon.
             if (mImageList != null && mImageIndex >= 0 && mImageIndex < mImageList.Images.Count)
             {
                 btn.ImageList = ImageList;
                 btn.ImageIndex = ImageIndex;
                 // With a caption the icon sits at the left and the text at the right; with no
                 // caption the icon is centred.
-                if (_text != "")
+                if (!string.IsNullOrEmpty(_text))
                 {
                     btn.ImageAlign = ContentAlignment.MiddleLeft;
                 }
@@ -103,6 +103,7 @@ namespace specialButtons
             }
             else
             {
+                btn.ImageList = null;
                 btn.TextAlign = ContentAlignment.MiddleCenter;
                 if (_text == "")
                 {
@@ -276,6 +277,10 @@ namespace specialButtons
 
                 int wid = btn.Width;
                 int hei = btn.Height;
+                // An empty bitmap or a gradient over a zero-height half cannot be made; the face
+                // is drawn again at the next resize.
+                if (wid < 1 || hei < 2)
+                    return;
 
                 // A new bitmap is made on every call, so its size always matches btn's current
                 // size.
@@ -366,7 +371,17 @@ namespace specialButtons
                 pth.SurroundColors = new Color[] { Color.FromArgb(0, Color.White) };
                 g.FillPath(pth, gp);
 
+                pth.Dispose();
+                penInner.Dispose();
+                brushBack.Dispose();
+                brush1.Dispose();
+                gp.Dispose();
+                g.Dispose();
+
+                Image oldImage = btn.BackgroundImage;
                 btn.BackgroundImage = backgroundImage;
+                if (oldImage != null)
+                    oldImage.Dispose();
                 btn.ForeColor = foreColor;
             }
         }
