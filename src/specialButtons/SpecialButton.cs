@@ -59,7 +59,7 @@ namespace specialButtons
         public delegate void click(object sender, EventArgs e);
         public event click clicked;
 
-        [RefreshProperties(RefreshProperties.Repaint), DefaultValue((string)null)]
+        [RefreshProperties(RefreshProperties.Repaint), DefaultValue(null)]
         public ImageList ImageList
         {
             get { return mImageList; }
