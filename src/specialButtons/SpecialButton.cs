@@ -294,7 +294,7 @@ namespace specialButtons
 
                 GraphicsPath gp = new GraphicsPath(FillMode.Alternate);
 
-                LinearGradientBrush brush1 = new LinearGradientBrush(upperRectangle, Color.FromArgb(topAlpha, Color.White), Color.FromArgb(middleAlpha, Color.White), LinearGradientMode.Vertical);
+                LinearGradientBrush brushTop = new LinearGradientBrush(upperRectangle, Color.FromArgb(topAlpha, Color.White), Color.FromArgb(middleAlpha, Color.White), LinearGradientMode.Vertical);
 
                 LinearGradientBrush brushBack = new LinearGradientBrush(allRectangle, bgColor, bgColorBottom, LinearGradientMode.Vertical);
 
@@ -349,7 +349,7 @@ namespace specialButtons
                 gp.AddLine(wid - 2, 2, wid - 2, hei / 2);
                 gp.AddLine(wid - 3, hei / 2, 2, hei / 2);
                 gp.AddLine(1, hei / 2, 1, 2);
-                g.FillPath(brush1, gp);
+                g.FillPath(brushTop, gp);
 
 
                 gp.Reset();
@@ -374,7 +374,7 @@ namespace specialButtons
                 pth.Dispose();
                 penInner.Dispose();
                 brushBack.Dispose();
-                brush1.Dispose();
+                brushTop.Dispose();
                 gp.Dispose();
                 g.Dispose();
 
