@@ -261,8 +261,8 @@ namespace specialButtons
                 btn.UseVisualStyleBackColor = true;
                 btn.BackgroundImage = null;
                 btn.FlatStyle = FlatStyle.Standard;
-                // Major version 6 and higher are the versions with visual styles; older systems
-                // get the plain control colour set here.
+                // Systems before major version 6 (Windows Vista) get the plain control colour set
+                // here.
                 if (Environment.OSVersion.Version.Major < 6)
                     btn.BackColor = Color.FromKnownColor(KnownColor.Control);
             }
